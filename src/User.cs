@@ -1,0 +1,40 @@
+namespace Shared
+{
+    public class User
+    {
+        public long Id { get; set; }
+
+        public string UserId { get; set; }
+
+        public string Name { get; set; }
+
+        public override string ToString() => Name;
+    }
+
+    public class UserExtended : User
+    {
+        /// <summary>
+        /// This hides User.UserId, so each class has its own UserId value.
+        /// </summary>
+        public string UserId { get; set; }
+
+        public long? IdManager { get; set; }
+
+        public string ManagerName { get; set; }
+
+        public int IdDepartment { get; set; }
+
+        public bool IsSysAdmin { get; set; }
+
+        public bool IsEnabled { get; set; }
+
+        public string Password { get; set; }
+
+        public DateTimeOffset StartDate { get; set; }
+
+        /// <summary>
+        /// Null means the user has no termination date.
+        /// </summary>
+        public DateTimeOffset? TerminationDate { get; set; }
+    }
+}
