@@ -107,8 +107,8 @@ namespace Shared
 
             #region tasks generated internally
 
-            // Count - 4, - 3 and - 2 pick the three entries just before "Other" (Documentation,
-            // Skill Development, Skill Transfer); adding or reordering tasks above shifts which
+            // Count - 4, - 3 and - 2 pick the three entries just before "Other" (Skill Development,
+            // Skill Transfer, Meeting); adding or reordering tasks above shifts which
             // ones are taken.
             ListOfInternalTasks.Add(ListOfTasks[ListOfTasks.Count - 4]);
             ListOfInternalTasks.Add(ListOfTasks[ListOfTasks.Count - 3]);
