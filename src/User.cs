@@ -14,9 +14,9 @@ namespace Shared
     public class UserExtended : User
     {
         /// <summary>
-        /// This hides User.UserId, so each class has its own UserId value.
+        /// This stands for User.UserId, so both types read and write the same UserId value.
         /// </summary>
-        public string UserId { get; set; }
+        public new string UserId { get => base.UserId; set => base.UserId = value; }
 
         public long? IdManager { get; set; }
 
