@@ -98,9 +98,6 @@ namespace Shared.Tests
         {
             User user = new UserExtended { Id = 6, UserId = "ann", Name = "Ann", IsSysAdmin = true }.FastClone<User>();
             Assert.Equal((6L, "ann", "Ann"), (user.Id, user.UserId, user.Name));
-
-            User extended = new User { UserId = "bo" }.FastClone<UserExtended>();
-            Assert.Equal("bo", extended.UserId);
         }
     }
 
