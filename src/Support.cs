@@ -19,8 +19,8 @@ namespace Shared
                 PropertyNamingPolicy = JsonNamingPolicy.CamelCase
             };
 
-            // Copies the options again before use; a fresh options object is made on every call.
-            return JsonSerializer.Deserialize<T>(text, new JsonSerializerOptions(options));
+            // A fresh options object is made on every call.
+            return JsonSerializer.Deserialize<T>(text, options);
         }
 
         public static string Serialize(this object obj)
