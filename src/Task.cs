@@ -59,7 +59,7 @@ namespace Shared
     }
 
     /// <summary>
-    /// Project is not defined in these files; this adds admin and enabled state to it.
+    /// Adds admin and enabled state to a project.
     /// </summary>
     public class ProjectExtended : Project
     {
